@@ -119,8 +119,8 @@ namespace Zennovik.TimeLine
 
         /// <summary>
         /// Drills down one level by replacing the hosting UserControl's Content with a new view. It
-        /// relies on the visual parent chain being TextBlock, then Border, then Grid, then
-        /// UserControl. A cell placed anywhere else breaks the casts.
+        /// relies on the visual parent chain being TextBlock, then Border, then the view Grid (for a
+        /// year cell, a year strip Grid inside it), then the ScrollViewer, then UserControl.
         /// </summary>
         private void TestBlock_OnTapped(object sender, TappedRoutedEventArgs e)
         {
@@ -128,7 +128,9 @@ namespace Zennovik.TimeLine
             string[] monthsList = { "Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec" };
             string viewType = (sender as TextBlock).Name;
             Grid mainGrid = (Grid)((Border)(sender as TextBlock).Parent).Parent;
-            UserControl mainView = (UserControl)mainGrid.Parent;
+            if (viewType == "year")
+                mainGrid = (Grid)mainGrid.Parent;
+            UserControl mainView = (UserControl)((ScrollViewer)mainGrid.Parent).Parent;
             // The cell's text is the date key for the next level: "Mar-2021" for a year cell, or
             // "2021-03-05 07" for a month cell.
             string selectedDate = (sender as TextBlock).Text;
@@ -140,9 +142,10 @@ namespace Zennovik.TimeLine
                     // Maps the month abbreviation to a 1-based month number, so "Mar" gives 2 + 1
                     // = 3. Text not found in the list gives -1 + 1 = 0.
                     var mon = Array.IndexOf(monthsList, sds[0]) + 1;
-                    // StartYear, box sizes and Axis carry over unchanged. The screen size is taken
-                    // from the grid as currently laid out rather than from the stored values.
-                    Themes pv1 = new Themes(this.StartYear, this.BoxSizeWidth, this.BoxSizeHeight, mainGrid.ActualWidth, mainGrid.ActualHeight, this.Axis, "month", mon, string.Empty);
+                    // The year comes from the cell; box sizes and Axis carry over unchanged. The
+                    // screen size is taken from the view grid as currently laid out rather than from
+                    // the stored values.
+                    Themes pv1 = new Themes(System.Convert.ToInt32(sds[1]), this.BoxSizeWidth, this.BoxSizeHeight, mainGrid.ActualWidth, mainGrid.ActualHeight, this.Axis, "month", mon, string.Empty);
                     mainView.Content = pv1.GenerateView();
                     break;
                 case "month":
@@ -297,15 +300,14 @@ namespace Zennovik.TimeLine
                 {
                     for (int i = 0; i < rows; i++)
                     {
-                        // Column i shows year StartYear + i - 1, so the first column is the year
-                        // before StartYear.
-                        Grid monthgrid = GenerateMonthGrid((this.StartYear + i - 1).ToString()); /*To get the number of years in one row*/
+                        // Column i shows year StartYear + i, so the first column is StartYear.
+                        Grid monthgrid = GenerateMonthGrid((this.StartYear + i).ToString()); /*To get the number of years in one row*/
 
                         Grid.SetRow(monthgrid, j);
                         Grid.SetColumn(monthgrid, i);
                         TextBlock textBlock = new TextBlock()
                         {
-                            Text = (this.StartYear + i - 1).ToString(),
+                            Text = (this.StartYear + i).ToString(),
                             FontSize = 14,
                             FontWeight = FontWeights.Bold,
                             Foreground = new SolidColorBrush(Colors.Green),
@@ -335,7 +337,7 @@ namespace Zennovik.TimeLine
                 int weeks = 0;
 
                 // The vertical layout uses the same counting as the horizontal one, but along the
-                // height. Row j shows year StartYear + j - 1.
+                // height. Row j shows year StartYear + j.
                 for (int i = 0; i <= totalColumns && totalColumn < this.ScreenHeight; i++)
                 {
                     RowDefinition rowDefinition = new RowDefinition();
@@ -360,14 +362,14 @@ namespace Zennovik.TimeLine
                 {
                     for (int i = 0; i < rows; i++)
                     {
-                        Grid monthgridy = GenerateMonthGridy((this.StartYear + j - 1).ToString()); /*To get the number of years in one row*/
+                        Grid monthgridy = GenerateMonthGridy((this.StartYear + j).ToString()); /*To get the number of years in one row*/
 
                         Grid.SetRow(monthgridy, j);
                         Grid.SetColumn(monthgridy, i);
 
                         TextBlock textBlock = new TextBlock()
                         {
-                            Text = (this.StartYear + j - 1).ToString(),
+                            Text = (this.StartYear + j).ToString(),
                             FontSize = 14,
                             FontWeight = FontWeights.Bold,
                             Foreground = new SolidColorBrush(Colors.Green),
@@ -435,8 +437,8 @@ namespace Zennovik.TimeLine
 
                 int rows = 0;
                 // Columns are capped by the screen width and by the number of days in the month.
-                // For example, February 2021 allows at most 28.
-                for (int i = 0; i <= totalRows && totalRow < this.ScreenWidth && i < daysInMonth; i++)
+                // For example, February 2021 allows at most 28 after the header column.
+                for (int i = 0; i <= totalRows && totalRow < this.ScreenWidth && i <= daysInMonth; i++)
                 {
                     ColumnDefinition columnDefinition = new ColumnDefinition();
                     columnDefinition.Width = new GridLength(this.BoxSizeWidth);
@@ -461,16 +463,16 @@ namespace Zennovik.TimeLine
                     Grid.SetColumn(dummyBlock, i);
                     mainGrid.Children.Add(dummyBlock);
                 }
-                // show hours
+                // show hours: row j is hour j - 1
                 for (int j = 1; j < days; j++)
                 {
-                    Border dummyBlock = GenerateHeaderBlock(j.ToString());
+                    Border dummyBlock = GenerateHeaderBlock((j - 1).ToString());
                     Grid.SetRow(dummyBlock, j);
                     Grid.SetColumn(dummyBlock, 0);
                     mainGrid.Children.Add(dummyBlock);
                     for (int i = 1; i < rows; i++)
                     {
-                        DateTime dummyDate = new DateTime(this.StartYear, this.Month, i, j, 0, 0);
+                        DateTime dummyDate = new DateTime(this.StartYear, this.Month, i, j - 1, 0, 0);
                         var dayName = string.Format("{0:yyyy-MM-dd HH}", dummyDate);
 
                         dummyBlock = GenerateNormalBlock(dayName);
@@ -496,7 +498,7 @@ namespace Zennovik.TimeLine
                 double totalColumn = this.BoxSizeHeight;
                 int days = 0;
 
-                for (int i = 0; i <= totalColumns && totalColumn < this.ScreenHeight; i++)
+                for (int i = 0; i <= totalColumns && totalColumn < this.ScreenHeight && i <= daysInMonth; i++)
                 {
                     RowDefinition rowDefinition = new RowDefinition();
                     rowDefinition.Height = new GridLength(this.BoxSizeHeight);
@@ -506,7 +508,7 @@ namespace Zennovik.TimeLine
                 }
 
                 int rows = 0;
-                for (int i = 0; i <= totalRows && totalRow < this.ScreenWidth && i < daysInMonth; i++)
+                for (int i = 0; i <= totalRows && totalRow < this.ScreenWidth; i++)
                 {
                     ColumnDefinition columnDefinition = new ColumnDefinition();
                     columnDefinition.Width = new GridLength(this.BoxSizeWidth);
@@ -520,7 +522,7 @@ namespace Zennovik.TimeLine
                 mainGrid.Children.Add(headerBlock);
                 for (int i = 1; i < rows; i++)
                 {
-                    headerBlock = GenerateHeaderBlock(i.ToString());
+                    headerBlock = GenerateHeaderBlock((i - 1).ToString());
                     Grid.SetRow(headerBlock, 0);
                     Grid.SetColumn(headerBlock, i);
                     mainGrid.Children.Add(headerBlock);
@@ -539,7 +541,7 @@ namespace Zennovik.TimeLine
                     mainGrid.Children.Add(headerBlock);
                     for (int i = 1; i < rows; i++)
                     {
-                        dummyDate = new DateTime(this.StartYear, this.Month, j, i, 0, 0);
+                        dummyDate = new DateTime(this.StartYear, this.Month, j, i - 1, 0, 0);
                         dayName = string.Format("{0:yyyy-MM-dd HH}", dummyDate);
 
                         headerBlock = GenerateNormalBlock(dayName);

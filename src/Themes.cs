@@ -118,7 +118,7 @@ namespace Zennovik.TimeLine
             UserControl TimeLineContainer = (UserControl)ParentGrid.Parent;
             string SelectedDate = ((TextBlock)sender).Text;
             // Year-level cells are "Mon-YYYY", for example "Mar-2019" splits to {"Mar", "2019"}.
-            // The year part is not used; the new view keeps StartYear.
+            // The year part becomes the StartYear of the new view.
             string[] SelectedDate2 = SelectedDate.Split('-');
             
             
@@ -127,7 +127,7 @@ namespace Zennovik.TimeLine
                 // IndexOf is zero-based, so adding 1 gives a month number from 1 to 12. For
                 // example, "Mar" gives 2 + 1 = 3.
                 int IndexedMonth = Array.IndexOf(Months, SelectedDate2[0])+1;
-                Themes Tags = new Themes(this.StartYear, this.BoxSizeWidth, this.BoxSizeHeight, ParentGrid.ActualWidth, ParentGrid.ActualHeight, this.Axis, "month", IndexedMonth, string.Empty);
+                Themes Tags = new Themes(Convert.ToInt32(SelectedDate2[1]), this.BoxSizeWidth, this.BoxSizeHeight, ParentGrid.ActualWidth, ParentGrid.ActualHeight, this.Axis, "month", IndexedMonth, string.Empty);
                 TimeLineContainer.Content = Tags.GenerateView();
             }
             else if (SelectionLevel == "month")
@@ -158,13 +158,13 @@ namespace Zennovik.TimeLine
             {
                 double Columns = Math.Floor(ScreenWidth / BoxSizeWidth);
                 var ColumnElements = BoxSizeWidth;
-                int Rows = 1;
+                int Rows = 12;
                 var RowElements = BoxSizeHeight;
                 int CurrentRows = 0;
                 // A row is added only while the running total stays below ScreenHeight, and the
                 // total starts at one box. With ScreenHeight 500 and BoxSizeHeight 100 the totals
                 // are 100, 200, 300 and 400, which gives 4 rows, because 500 is not below 500. The
-                // i <= Rows cap also limits this axis to at most 2 rows.
+                // i <= Rows cap also limits this axis to 13 rows: the header row and the 12 months.
                 for (var i = 0; i <= Rows && RowElements < ScreenHeight; i += 1)
                 {
                     RowDefinition RowDef = new RowDefinition();
@@ -199,7 +199,7 @@ namespace Zennovik.TimeLine
                     for (int x = 1; x < CurrentColumns; x++)
                     {
                         // Column x shows year StartYear + x - 1, so column 1 is StartYear itself.
-                        Box = GenerateNormalBlock((StartYear+x-1).ToString());
+                        Box = GenerateNormalBlock(Months[i-1] + "-" + (StartYear+x-1));
                         Grid.SetRow(Box, i);
                         Grid.SetColumn(Box, x);
                         LayoutYear.Children.Add(Box);
@@ -306,9 +306,9 @@ namespace Zennovik.TimeLine
                 }
 
                 int CurrentColumns = 0;
-                // The i < DaysInMonth limit keeps the column count at or below the number of days.
+                // The i <= DaysInMonth limit keeps the day columns at or below the number of days.
                 // Because column 0 is the header, days 1 to CurrentColumns - 1 are shown.
-                for (var i = 0; i <= Columns && (ColumnElements < ScreenWidth && i<DaysInMonth); i += 1)
+                for (var i = 0; i <= Columns && (ColumnElements < ScreenWidth && i<=DaysInMonth); i += 1)
                 {
                     ColumnDefinition ColumnDef = new ColumnDefinition();
                     ColumnDef.Width = new GridLength(BoxSizeWidth);
@@ -332,18 +332,18 @@ namespace Zennovik.TimeLine
                     Grid.SetColumn(Box, i);
                     LayoutMonth.Children.Add(Box);
                 }
-                // Row i is hour i, so hour 0 has no row. With 24 as the cap the loop allows up to
-                // 25 rows, and rows 1 to 24 are headers for hours.
+                // Row i is hour i - 1. With 24 as the cap the loop allows up to 25 rows, and rows
+                // 1 to 24 are headers for hours 0 to 23.
                 for (int i = 1; i < CurrentRows; i++)
                 {
-                    Box = GenerateHeaderBlock(i.ToString());
+                    Box = GenerateHeaderBlock((i-1).ToString());
                     Grid.SetRow(Box, i);
                     Grid.SetColumn(Box, 0);
                     LayoutMonth.Children.Add(Box);
 
                     for (int x = 1; x < CurrentColumns; x++)
                     {
-                        DateTime tempDateTimeHour = new DateTime(this.StartYear, this.Month, x, i,0,0);
+                        DateTime tempDateTimeHour = new DateTime(this.StartYear, this.Month, x, i-1,0,0);
                         // This format is the contract with generateDay, which splits it on '-' and
                         // then on ' '.
                         var formattedDateTime2 = $"{tempDateTimeHour:yyyy-MM-dd HH}";
@@ -357,15 +357,15 @@ namespace Zennovik.TimeLine
             }
             else // Y-Axis (Vertical)
             {
-                // Here the columns carry hours and the rows carry days. The column count is still
-                // limited by DaysInMonth as well as by 24.
+                // Here the columns carry hours and the rows carry days. The column count is limited
+                // by 24, and the row count by DaysInMonth as well as by the screen height.
                 int Columns = 24;
                 var ColumnElements = BoxSizeWidth;
 
                 double Rows = Math.Floor(ScreenHeight / BoxSizeHeight);
                 var RowElements = BoxSizeHeight;
                 int CurrentRows = 0;
-                for (int i = 0; i <= Rows && RowElements < ScreenHeight; i += 1)
+                for (int i = 0; i <= Rows && RowElements < ScreenHeight && i <= DaysInMonth; i += 1)
                 {
 
                     RowDefinition RowDef = new RowDefinition();
@@ -376,7 +376,7 @@ namespace Zennovik.TimeLine
                 }
 
                 int CurrentColumns = 0;
-                for (int i = 0; i <= Columns && (ColumnElements < ScreenWidth && i < DaysInMonth); i += 1)
+                for (int i = 0; i <= Columns && ColumnElements < ScreenWidth; i += 1)
                 {
 
                     ColumnDefinition ColumnDef = new ColumnDefinition();
@@ -392,7 +392,7 @@ namespace Zennovik.TimeLine
                 LayoutMonth.Children.Add(Box);
                 for (int i = 1; i < CurrentColumns; i++)
                 {
-                    Box = GenerateHeaderBlock(i.ToString());
+                    Box = GenerateHeaderBlock((i-1).ToString());
                     Grid.SetRow(Box, 0);
                     Grid.SetColumn(Box, i);
                     LayoutMonth.Children.Add(Box);
@@ -409,8 +409,8 @@ namespace Zennovik.TimeLine
 
                     for (int x = 1; x < CurrentColumns; x++)
                     {
-                        // Column x is used as the hour, so column 1 is hour 1.
-                        DateTime tempDateTimeHour = new DateTime(this.StartYear, this.Month, i, x,0,0);
+                        // Column x is hour x - 1, so column 1 is hour 0.
+                        DateTime tempDateTimeHour = new DateTime(this.StartYear, this.Month, i, x-1,0,0);
                         var formattedDateTime2 = $"{tempDateTimeHour:yyyy-MM-dd HH}";
                         Box = GenerateNormalBlock(formattedDateTime2);
                         Grid.SetRow(Box, i);
