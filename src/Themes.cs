@@ -164,7 +164,7 @@ namespace Zennovik.TimeLine
                 // A row is added only while the running total stays below ScreenHeight, and the
                 // total starts at one box. With ScreenHeight 500 and BoxSizeHeight 100 the totals
                 // are 100, 200, 300 and 400, which gives 4 rows, because 500 is not below 500. The
-                // i <= Rows cap also limits this axis to 13 rows: the header row and the 12 months.
+                // i <= Rows cap also limits this axis to at most 13 rows: the header row and 12 months.
                 for (var i = 0; i <= Rows && RowElements < ScreenHeight; i += 1)
                 {
                     RowDefinition RowDef = new RowDefinition();
