@@ -91,13 +91,18 @@ namespace Zennovik.TimeLine.Tests
         }
 
         [Theory]
-        [InlineData('x')]
-        [InlineData('y')]
-        public void ThemesDrillDownGoesFromAYearCellToItsMonthThenToAnHour(char axis)
+        [InlineData(false, 'x')]
+        [InlineData(false, 'y')]
+        [InlineData(true, 'x')]
+        [InlineData(true, 'y')]
+        public void DrillDownGoesFromAYearCellToItsMonthThenToAnHourInAThemesView(bool personal, char axis)
         {
-            var host = Hosted(false, axis, "year", 100, 30, 800, 600);
+            var host = Hosted(personal, axis, "year", 100, 30, 800, 600);
 
             Host.Find(host, "Mar-2022").RaiseTapped();
+            var monthView = Assert.IsType<Grid>(host.Content);
+            // Sized from the whole view grid, not from a PersonalThemes year strip.
+            Assert.Equal((800, 600), (monthView.Width, monthView.Height));
             Assert.NotNull(Host.Find(host, "2022-03-05 05"));
             Assert.Null(Host.Find(host, "2021-03-05 05"));
 
@@ -123,22 +128,6 @@ namespace Zennovik.TimeLine.Tests
             var column = Lines(y);
             Assert.Equal(Strip("; ", 2021) + " | 2021", column[0]);
             Assert.Equal(19, column.Count);
-        }
-
-        [Theory]
-        [InlineData('x')]
-        [InlineData('y')]
-        public void PersonalThemesDrillDownReplacesTheHostsContentWithAThemesView(char axis)
-        {
-            var host = Hosted(true, axis, "year", 100, 30, 800, 600);
-
-            Host.Find(host, "Mar-2022").RaiseTapped();
-            var monthView = Assert.IsType<Grid>(host.Content);
-            // Sized from the whole view grid, not from the year strip.
-            Assert.Equal((800, 600), (monthView.Width, monthView.Height));
-
-            Host.Find(host, "2022-03-05 05").RaiseTapped();
-            Assert.NotNull(Host.Find(host, "2022-03-05 05:00:00"));
         }
 
         [Fact]
