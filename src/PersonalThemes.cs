@@ -109,7 +109,6 @@ namespace Zennovik.TimeLine
             textBlock.FontWeight = FontWeights.Normal;
             textBlock.Foreground = new SolidColorBrush(Colors.Gray);
             textBlock.VerticalAlignment = VerticalAlignment.Center;
-            textBlock.VerticalAlignment = VerticalAlignment.Center;
             // The last argument true means the handler runs even when another element has already
             // marked the tap as handled.
             textBlock.AddHandler(UIElement.TappedEvent, new TappedEventHandler(TestBlock_OnTapped), true);
@@ -571,7 +570,7 @@ namespace Zennovik.TimeLine
             // Splitting "2021-03-05 07" on '-' gives "2021", "03" and "05 07". The last part is
             // then split on the space into day "05" and hour "07".
             string[] dst = this.SelectedDate.Split('-');
-            string[] hrs = dst[2].ToString().Split(' ');
+            string[] hrs = dst[2].Split(' ');
 
             //the total number of columns
             double totalRows = 60;

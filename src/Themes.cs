@@ -95,7 +95,6 @@ namespace Zennovik.TimeLine
             Block.FontWeight = FontWeights.Bold;
             Block.Foreground = new SolidColorBrush(Windows.UI.Colors.Black);
             Block.VerticalAlignment = VerticalAlignment.Center;
-            Block.VerticalAlignment = VerticalAlignment.Center;
             // The last argument is handledEventsToo = true, so the handler still runs when another
             // element has already marked the tap as handled.
             Block.AddHandler(UIElement.TappedEvent,new TappedEventHandler(TestBlock_OnTapped), true );
