@@ -435,11 +435,10 @@ namespace Zennovik.TimeLine
             LayoutDay.VerticalAlignment = VerticalAlignment.Top;
             LayoutDay.Background = new SolidColorBrush(Windows.UI.Colors.White);
             // For example, "2019-03-05 14" splits to {"2019", "03", "05 14"}.
-            string[] SelectedDate2 = SelectedDate.Split('-');
+            string[] DateParts = SelectedDate.Split('-');
 
-            var tempString = SelectedDate2[2];
             // Separates day and hour, so "05 14" becomes {"05", "14"}.
-            string[] SelectedDate3 = tempString.ToString().Split(' ');
+            string[] DayAndHour = DateParts[2].Split(' ');
 
             double Columns = 60;
             var ColumnElements = BoxSizeWidth;
@@ -469,10 +468,10 @@ namespace Zennovik.TimeLine
             }
 
             // Convert.ToInt32 throws FormatException if a part is not numeric.
-            int yar = Convert.ToInt32(SelectedDate2[0]);
-            int moon = Convert.ToInt32(SelectedDate2[1]);
-            int dar = Convert.ToInt32(SelectedDate3[0]);
-            int hour = Convert.ToInt32(SelectedDate3[1]);
+            int year = Convert.ToInt32(DateParts[0]);
+            int month = Convert.ToInt32(DateParts[1]);
+            int day = Convert.ToInt32(DayAndHour[0]);
+            int hour = Convert.ToInt32(DayAndHour[1]);
 
             // Each cell's Name is still ViewType ("hour"). The tap handler has no branch for that
             // value, so tapping here changes nothing.
@@ -480,7 +479,7 @@ namespace Zennovik.TimeLine
             {
                 for (int x = 0; x < CurrentColumns; x++)
                 {
-                    DateTime tempDateTimeHour = new DateTime(yar, moon, dar, hour, i, x);
+                    DateTime tempDateTimeHour = new DateTime(year, month, day, hour, i, x);
                     var formattedDateTime2 = $"{tempDateTimeHour:yyyy-MM-dd HH:mm:ss}";
                     Border Box = GenerateNormalBlock(formattedDateTime2);
                     Grid.SetRow(Box, i);
