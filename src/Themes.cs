@@ -118,23 +118,23 @@ namespace Zennovik.TimeLine
             string SelectedDate = ((TextBlock)sender).Text;
             // Year-level cells are "Mon-YYYY", for example "Mar-2019" splits to {"Mar", "2019"}.
             // The year part becomes the StartYear of the new view.
-            string[] SelectedDate2 = SelectedDate.Split('-');
+            string[] DateParts = SelectedDate.Split('-');
             
             
             if(SelectionLevel == "year")
             {
                 // IndexOf is zero-based, so adding 1 gives a month number from 1 to 12. For
                 // example, "Mar" gives 2 + 1 = 3.
-                int IndexedMonth = Array.IndexOf(Months, SelectedDate2[0])+1;
-                Themes Tags = new Themes(Convert.ToInt32(SelectedDate2[1]), this.BoxSizeWidth, this.BoxSizeHeight, ParentGrid.ActualWidth, ParentGrid.ActualHeight, this.Axis, "month", IndexedMonth, string.Empty);
-                TimeLineContainer.Content = Tags.GenerateView();
+                int IndexedMonth = Array.IndexOf(Months, DateParts[0])+1;
+                Themes NextView = new Themes(Convert.ToInt32(DateParts[1]), this.BoxSizeWidth, this.BoxSizeHeight, ParentGrid.ActualWidth, ParentGrid.ActualHeight, this.Axis, "month", IndexedMonth, string.Empty);
+                TimeLineContainer.Content = NextView.GenerateView();
             }
             else if (SelectionLevel == "month")
             {
                 // The cell text, for example "2019-03-05 14", is passed unchanged and parsed again
                 // in generateDay.
-                Themes Tags = new Themes(this.StartYear, this.BoxSizeWidth, this.BoxSizeHeight, ParentGrid.ActualWidth, ParentGrid.ActualHeight, this.Axis, "hour", this.Month, SelectedDate);
-                TimeLineContainer.Content = Tags.GenerateView();
+                Themes NextView = new Themes(this.StartYear, this.BoxSizeWidth, this.BoxSizeHeight, ParentGrid.ActualWidth, ParentGrid.ActualHeight, this.Axis, "hour", this.Month, SelectedDate);
+                TimeLineContainer.Content = NextView.GenerateView();
             }
         }
 
